@@ -54,7 +54,7 @@ public class TorunametManagerScript : MonoBehaviour {
 		string[] options = ControllerScript.getArrayOfTeams(); 
 		int index = Random.Range(0,9);
 		string selectedTeamString = options[index]; 
-		if (!arrayOfTeams.Contains(selectedTeamString) && !selectedTeamString.Equals(ControllerScript.team1)){
+		if (!arrayOfTeams.Contains(selectedTeamString) && !selectedTeamString.Equals(ControllerScript.getTeamNameInt(ControllerScript.team1))){
 			arrayOfTeams.Add(selectedTeamString); 
 			ControllerScript.team2 = index ; 
 				Debug.Log(ControllerScript.team1+" VS "+ControllerScript.team2) ;

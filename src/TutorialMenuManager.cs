@@ -213,7 +213,7 @@ public class TutorialMenuManager : MonoBehaviour
         {
             return;
         }
-        rightActionButton.SetActive(false);
+        leftActionButton.SetActive(false);
         hookLeftWidget.SetActive(false);
         instructionLabel.text = "Great!!!";
 

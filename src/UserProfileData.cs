@@ -54,7 +54,7 @@ using UnityEngine;
         public GameObject closeBtn;
 
         public UISprite team1Logo;
-        string[] arrayOfTeamLogo;
+        string[] arrayOfTeamLogo = ControllerScript.getArrayOfTeams();
 		Transform mainCamera;
 		Vector3 camInit;
 		Vector3 camFace;
