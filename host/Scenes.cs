@@ -34,6 +34,8 @@ public static class Scenes
                 {
                     players[i] = Child(s.gameObject, "Player" + (16 + i));
                     Child(players[i], "Head").tag = "Head";
+                    // Shown by MenuPlayerController when it is the current boxer.
+                    players[i].SetActive(false);
                 }
                 ((MenuPlayerController)s).players = players;
             });

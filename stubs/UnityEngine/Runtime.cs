@@ -94,8 +94,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float timeScale = 1f;
-        public static float time;
-        public static float deltaTime;
     }
 
     public static class Random

@@ -314,8 +314,6 @@ namespace UnityEngine
         public static void Frame (float deltaTime)
         {
             clock += deltaTime;
-            Time.time = (float)clock;
-            Time.deltaTime = deltaTime;
             Input.NextFrame();
             List<MonoBehaviour> live = Live();
             foreach (MonoBehaviour b in live)
@@ -335,7 +333,8 @@ namespace UnityEngine
             foreach (Timer t in due)
             {
                 timers.Remove(t);
-                if ((object)t.owner == null || t.owner != null) t.action();
+                bool ownerGone = (object)t.owner != null && t.owner == null;
+                if (!ownerGone) t.action();
             }
             while (doomed.Count > 0)
             {
