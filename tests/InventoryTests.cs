@@ -28,6 +28,7 @@ public class InventoryTests : Player
     [Fact]
     public void AttachingTheSameModelKeepsItAndEmptyingTheSlotRemovesIt()
     {
+        PlayerPrefs.DeleteAll();
         Host.Boot();
         Host.Run("open InventoryScene");
         Transform point = Host.Find("WeaponPoint").transform;

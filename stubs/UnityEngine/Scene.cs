@@ -37,10 +37,10 @@ namespace UnityEngine
             {
                 copy = new GameObject(source.name + "(Clone)");
                 copy.tag = source.tag;
-                copy.SetActive(false);
             }
             if (position != null) copy.transform.position = position.Value;
             if (rotation != null) copy.transform.rotation = rotation.Value;
+            // A prefab is built inactive, so that its fields are filled before its Awake.
             copy.SetActive(true);
             return copy;
         }
@@ -290,7 +290,7 @@ namespace UnityEngine
     }
 
     /// <summary>The frame loop, and the scene's root objects.</summary>
-    public static class Engine
+    internal static class Engine
     {
         public static readonly List<GameObject> roots = new List<GameObject>();
         internal static readonly List<Object> doomed = new List<Object>();
