@@ -116,7 +116,7 @@ public static class Host
     }
 
     /// <summary>The active objects, indented under their parents, with what each widget holds and the texture of each Material that a script holds.</summary>
-    public static string Show ()
+    static string Show ()
     {
         StringBuilder text = new StringBuilder();
         foreach (GameObject root in Engine.roots)

@@ -176,13 +176,8 @@ namespace UnityEngine
             return null;
         }
 
-        public void SendMessage (string methodName)
-        {
-            SendMessage(methodName, null);
-        }
-
         /// <summary>Calls the method, whatever its visibility, on each component that has it.</summary>
-        public void SendMessage (string methodName, object value)
+        public void SendMessage (string methodName, object value = null)
         {
             foreach (Component c in components.ToArray())
             {
