@@ -56,6 +56,7 @@ public class GameConstants
         unlockItem("Band0");
         unlockItem("Belt0");
         unlockItem("Trouser0");
+        unlockItem("Hair0");
         unlockItem("Player16");
     }
 

@@ -350,6 +350,19 @@ using UnityEngine;
             mainWidget.SetActive(false);
             editWidget.SetActive(true);
             hairWidget.SetActive(true);
+            itemName = "Hair";
+
+            for (int i = 0; i < 6; i++)
+            {
+                if (GameConstants.isItemUnlocked(itemName + "" + i))
+                {
+                    locks[i].SetActive(false);
+                }
+                else
+                {
+                    locks[i].SetActive(true);
+                }
+            }
         }
 
         public void editBackButtonClicked()

@@ -133,7 +133,7 @@ public class VersusMenuListener : MonoBehaviour {
 			GameObject .FindGameObjectWithTag("Header") .GetComponent<HeaderMenuListener>() . updateCoins(); 
 			ownhealth .value = (float)myInfo.lifePoints/5000f;
 		}
-		else{
+		else if(GameConstants.getCoins() <50){
 		
 			Instantiate(Resources.Load("SubMenus/CoinsAlertDialog")) ;
 			CoinsAlertDialog.requiredCoins = 50-GameConstants.getCoins();
@@ -148,7 +148,7 @@ public class VersusMenuListener : MonoBehaviour {
 			GameObject .FindGameObjectWithTag("Header") .GetComponent<HeaderMenuListener>() . updateCoins(); 
 			ownGauge .value = (float)myInfo.maxGaugePoints/2000f;
 		}
-		else{
+		else if(GameConstants.getCoins() <100){
 			Instantiate(Resources.Load("SubMenus/CoinsAlertDialog")) ;
 			CoinsAlertDialog.requiredCoins = 100-GameConstants.getCoins();
 		}

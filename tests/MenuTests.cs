@@ -97,7 +97,7 @@ public class MenuTests : Player
     public void ProfileItemIsBoughtOnlyWithEnoughCoins()
     {
         Save("{\"coins\":\"100\"}");
-        string[] o = Play("send editPlayerButtonClicked", "send skinButtonClicked", "send unlockItem 1", "show", "wait 0.5", "send unlockItem 3", "show", "wait 0.5", "show");
+        string[] o = Play("send editPlayerButtonClicked", "send skinButtonClicked", "send unlockItem 1", "show", "wait 0.5", "send unlockItem 3", "show", "wait 0.5", "show", "send editBackButtonClicked", "send hairButtonClicked", "show", "send unlockItem 1");
         Assert.Contains("Header\n  coinsLabel \"50\"", o[4]);
         Assert.Contains("coinStatus \"bought successfully\"", o[4]);
         Assert.DoesNotContain("\n  1\n", o[4]);
@@ -106,6 +106,8 @@ public class MenuTests : Player
         Assert.Contains("\n  3\n", o[7]);
         Assert.Contains("Header\n  coinsLabel \"50\"", o[7]);
         Assert.Contains("coinStatus \"\"", o[9]);
+        Assert.Contains("\n  1\n", o[12]);
+        Assert.Equal("1", Saved("Hair1"));
     }
 
     [Fact]
