@@ -93,8 +93,8 @@ public class VersusMenuListener : MonoBehaviour {
 
 	public void nextMatchButtonClicked(){
 		//check which state mode has been clicked and send to the PlayMode
-		GameObject hasapniager = GameObject.FindGameObjectWithTag("UI");
-		if(hasapniager!=null){
+		GameObject AdmanagerObj = GameObject.FindGameObjectWithTag("UI");
+		if(AdmanagerObj!=null){
 			AdConstants.currentState = AdConstants.States.OnPlaying;
 			GameObject.FindGameObjectWithTag("UI").GetComponent<AdManager> () .ChangeState() ; 
 		}
