@@ -174,7 +174,7 @@ public class BridgeMapListener : MonoBehaviour {
     public void changeBelt(GameObject beltColour)
     {
         CheckUnlockedLevel();
-        string tempStr = beltColour.name.ToString();
+        string tempStr = beltColour.name;
         if (currentLevelNumber >= 40 && tempStr == "Black") 
         {
             number = 2;            

@@ -27,7 +27,7 @@ public class MainMenuListener : MonoBehaviour {
 
         Debug.Log("/////////////" + GameConstants.CurrentPlayer);
         coinsLabel.text = "" + GameConstants.getCoins();
-        playerName.text = GameConstants.getPlayerName().ToString();
+        playerName.text = GameConstants.getPlayerName();
 
 
 		GameObject AdmanagerObj = GameObject.FindGameObjectWithTag ("UI");

@@ -61,8 +61,8 @@ public class VersusMenuListener : MonoBehaviour {
 				UFE.config.player1Character = myInfo;
 
 			//update the stats Page 
-		ownhealth .value = (float)myInfo.lifePoints/5000f;
-		ownGauge .value = (float)myInfo.maxGaugePoints/2000f ;
+		ownhealth .value = myInfo.lifePoints/5000f;
+		ownGauge .value = myInfo.maxGaugePoints/2000f ;
 		ownWeight.text   = UFE.config.player1Character.physics.weight+" kg"; 
 		if(UFE.gameMode == GameMode.MapMode){
 			UFE.config.characters[UFEBridgeScript.instance.enemyIndex].lifePoints  = 1000+200* GameConstants.MapLevelNo ; 
@@ -71,8 +71,8 @@ public class VersusMenuListener : MonoBehaviour {
 			UFE.config.characters[UFEBridgeScript.instance.enemyIndex].lifePoints  = 1000+300*(UFEGameConstants.getKnockoutMatchNumber()+1) ; 
 		}
 		
-		enemyHealth .value = (float)UFE.config.characters[UFEBridgeScript.instance.enemyIndex].lifePoints/5000f;
-		enemyGauge .value =(float) UFE.config.characters[UFEBridgeScript.instance.enemyIndex].maxGaugePoints/2000f ;
+		enemyHealth .value = UFE.config.characters[UFEBridgeScript.instance.enemyIndex].lifePoints/5000f;
+		enemyGauge .value = UFE.config.characters[UFEBridgeScript.instance.enemyIndex].maxGaugePoints/2000f ;
 		enemyWeight.text   = UFE.config.characters[UFEBridgeScript.instance.enemyIndex].physics.weight+" kg"; 
 	}
 
@@ -131,7 +131,7 @@ public class VersusMenuListener : MonoBehaviour {
 			GameConstants.setHealth(GameConstants.GetCurrentPlayer(),UFE.config.player1Character .lifePoints); 
 			GameConstants.updateCoins((GameConstants.getCoins()-50));
 			GameObject .FindGameObjectWithTag("Header") .GetComponent<HeaderMenuListener>() . updateCoins(); 
-			ownhealth .value = (float)myInfo.lifePoints/5000f;
+			ownhealth .value = myInfo.lifePoints/5000f;
 		}
 		else if(GameConstants.getCoins() <50){
 		
@@ -146,7 +146,7 @@ public class VersusMenuListener : MonoBehaviour {
 			GameConstants.setStamina(GameConstants.GetCurrentPlayer(),UFE.config.player1Character .maxGaugePoints ); 
 			GameConstants.updateCoins((GameConstants.getCoins()-100));
 			GameObject .FindGameObjectWithTag("Header") .GetComponent<HeaderMenuListener>() . updateCoins(); 
-			ownGauge .value = (float)myInfo.maxGaugePoints/2000f;
+			ownGauge .value = myInfo.maxGaugePoints/2000f;
 		}
 		else if(GameConstants.getCoins() <100){
 			Instantiate(Resources.Load("SubMenus/CoinsAlertDialog")) ;
