@@ -90,9 +90,9 @@ public class DefaultVersusModeAfterBattleScreen : VersusModeAfterBattleScreen {
             {
            
                
-                // Enemy index 9 ends the tournament; any other index earns 20 coins and opens the
-                // next match.
-                if (UFEBridgeScript.instance.enemyIndex != 9)
+                // The last match's enemy index ends the tournament; any other index earns 20 coins
+                // and opens the next match.
+                if (UFEBridgeScript.instance.enemyIndex != GameModeManager.tournamentTotalMatches)
                 {
                     instruction.text = "Great !!! you kick out " + UFEBridgeScript.instance.looserName;
 
